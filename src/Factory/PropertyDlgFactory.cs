@@ -51,8 +51,7 @@ namespace IXRANEX.NX.Dialog.Factory
 
                 Trace.WriteLine("Construct dialog " + strDialogName);
            
-                object[] arg1 = new Type[0];
-                NXFormBase form_geo = construct.Invoke(arg1) as NXFormBase;
+                NXFormBase form_geo = construct.Invoke(new object[0]) as NXFormBase;
                 if (form_geo != null)
                 {
                     Trace.WriteLine("Dialog " + strDialogName + " constructed.");
@@ -64,25 +63,20 @@ namespace IXRANEX.NX.Dialog.Factory
 
                 // Fallback for types that are not NXFormBase: another instance is built through a
                 // constructor taking the node XML.
-                object[] arg2 = new object[1];
-                Type[] T = new Type[1];
-                arg2[0] = ai.m_node.InnerXml;
-                // T[0] is string, so the type needs a constructor with exactly one string
+                object[] arArgs = new object[1];
+                Type[] arArgTypes = new Type[1];
+                arArgs[0] = ai.m_node.InnerXml;
+                // arArgTypes[0] is string, so the type needs a constructor with exactly one string
                 // parameter.
-                T[0] = arg2[0].GetType();
+                arArgTypes[0] = arArgs[0].GetType();
 
                 Trace.WriteLine("Get constructor for dialog " + strDialogName);
 
-                ConstructorInfo construct2 = typeObject.GetConstructor(T);
+                ConstructorInfo construct2 = typeObject.GetConstructor(arArgTypes);
 
                 Trace.WriteLine("Construct dialog " + strDialogName);
 
-                Form form = construct2.Invoke(arg2) as Form;
-                if (form != null)
-                {
-                    return form;
-                }
-                return null;
+                return construct2.Invoke(arArgs) as Form;
             }
             catch (Exception)
             {
@@ -114,9 +108,7 @@ namespace IXRANEX.NX.Dialog.Factory
 
                 Trace.WriteLine("Construct dialog " + strDialogName);
                 
-                NXFormBase form_geo;
-                object[] arg1 = new Type[0];
-                form_geo = construct.Invoke(arg1) as NXFormBase;
+                NXFormBase form_geo = construct.Invoke(new object[0]) as NXFormBase;
                 XmlDocument doc = new XmlDocument();
                 string strFinalXML = string.Empty;
 
