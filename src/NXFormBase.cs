@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 
-using IXRANEX.NX.Dialog;
-
 namespace IXRANEX.NX.Dialog
 {
     /// <summary>
@@ -275,7 +273,7 @@ namespace IXRANEX.NX.Dialog
         /// <summary>
         /// Document Interface
         /// </summary>
-        public new object Document { get; set; }
+        public object Document { get; set; }
 
         /// <summary>
         /// 피킹 중인지 상태 표시

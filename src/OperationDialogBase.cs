@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
 
-using IXRANEX.NX.Dialog;
-
 namespace IXRANEX.NX.Dialog
 {
     /// <summary>
