@@ -79,7 +79,7 @@ namespace IXRANEX.NX.Dialog
         }
 
         /// <summary>
-        /// 성분 변수입니다.
+        /// 필수 디자이너 변수입니다.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
