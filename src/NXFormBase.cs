@@ -133,9 +133,10 @@ namespace IXRANEX.NX.Dialog
             NXFormBase.m_nOnapply = 0;
 
             // Close is called only when OnApply reports success, so a failed apply keeps the
-            // dialog and its input open.
+            // dialog and its input open, also when shown modally: the button sets no DialogResult.
             if (this.OnApply())
             {
+                this.DialogResult = DialogResult.OK;
                 this.Close();
             }
         }
@@ -362,7 +363,7 @@ namespace IXRANEX.NX.Dialog
             // btOK
             // 
             resources.ApplyResources(this.btOK, "btOK");
-            this.btOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btOK.Name = "btOK";
             this.btOK.UseVisualStyleBackColor = true;
             this.btOK.Click += new System.EventHandler(this.btOK_Click);
@@ -370,7 +371,7 @@ namespace IXRANEX.NX.Dialog
             // btApply
             // 
             resources.ApplyResources(this.btApply, "btApply");
-            this.btApply.DialogResult = System.Windows.Forms.DialogResult.Retry;
+            this.btApply.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btApply.Name = "btApply";
             this.btApply.UseVisualStyleBackColor = true;
             this.btApply.Click += new System.EventHandler(this.btApply_Click);

@@ -66,6 +66,43 @@ namespace IXRANEX.NX.Dialog.Tests
             }
         }
 
+        /// <summary>
+        /// 모달로 띄워 버튼을 누르고, 그래도 열려 있으면 Abort로 닫아 ShowDialog의 결과를 돌려줍니다.
+        /// </summary>
+        private static DialogResult ShowModalAndClick(TestDialog dialog, Button button)
+        {
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                int nTick = 0;
+                timer.Tick += delegate
+                {
+                    if (nTick++ == 0)
+                    {
+                        button.PerformClick();
+                    }
+                    else
+                    {
+                        dialog.DialogResult = DialogResult.Abort;
+                    }
+                };
+                timer.Start();
+                return dialog.ShowDialog();
+            }
+        }
+
+        [Fact]
+        public void ShownModallyApplyAndFailedOkLeaveItOpen()
+        {
+            using (TestDialog dialog = new TestDialog())
+            {
+                Assert.Equal(DialogResult.Abort, ShowModalAndClick(dialog, dialog.btApply));
+                Assert.Equal(DialogResult.Abort, ShowModalAndClick(dialog, dialog.btOK));
+                dialog.m_bApplyResult = true;
+                Assert.Equal(DialogResult.OK, ShowModalAndClick(dialog, dialog.btOK));
+                Assert.Equal(3, dialog.m_nApplyCount);
+            }
+        }
+
         [Fact]
         public void ButtonStateFollowsApplyUseReadOnlyAndLock()
         {
