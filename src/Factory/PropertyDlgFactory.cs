@@ -45,13 +45,14 @@ namespace IXRANEX.NX.Dialog.Factory
 
                 Trace.WriteLine("Get constructor for dialog " + strDialogName);
 
-                // The parameterless constructor is tried first; an NXFormBase result is
-                // initialized with the node's inner XML.
+                // The parameterless constructor, if the type has one, is tried first; an NXFormBase
+                // result is initialized with the node's inner XML.
                 ConstructorInfo construct = typeObject.GetConstructor(Type.EmptyTypes);
 
                 Trace.WriteLine("Construct dialog " + strDialogName);
            
-                NXFormBase form_geo = construct.Invoke(new object[0]) as NXFormBase;
+                object objDialog = construct?.Invoke(new object[0]);
+                NXFormBase form_geo = objDialog as NXFormBase;
                 if (form_geo != null)
                 {
                     Trace.WriteLine("Dialog " + strDialogName + " constructed.");
@@ -61,8 +62,9 @@ namespace IXRANEX.NX.Dialog.Factory
                     return form_geo.Initialize( ai.m_node.InnerXml ) ? form_geo : null;
                 }
 
-                // Fallback for types that are not NXFormBase: another instance is built through a
-                // constructor taking the node XML.
+                // Fallback for types that are not NXFormBase: the instance built above is disposed and
+                // another is built through a constructor taking the node XML.
+                (objDialog as IDisposable)?.Dispose();
                 object[] arArgs = new object[1];
                 Type[] arArgTypes = new Type[1];
                 arArgs[0] = ai.m_node.InnerXml;
