@@ -33,7 +33,7 @@ namespace IXRANEX.NX.Dialog.Factory
 
         #region "Members"
         /// <summary>
-        /// Static and filled only by the first factory constructed; later factories reuse it
+        /// Static and filled only by the first factory whose load succeeds; later factories reuse it
         /// regardless of the directory they pass.
         /// </summary>
         private static XmlDocument g_domFileInfo;
@@ -58,8 +58,8 @@ namespace IXRANEX.NX.Dialog.Factory
         {
             try
             {
-                // Only the first constructor call reads files, and the property map is rebuilt
-                // only then.
+                // Only the first constructor call reads files (again after a failed load), and the
+                // property map is rebuilt only then.
                 if (g_domFileInfo == null)
                 {
                     g_domFileInfo = new XmlDocument();
@@ -102,6 +102,8 @@ namespace IXRANEX.NX.Dialog.Factory
             catch (Exception exc)
             {
                 MessageBox.Show(exc.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                // A failed load leaves nothing behind, so the next factory reads the files again.
+                g_domFileInfo = null;
                 // Rethrown after the message box so the caller still sees the failure.
                 throw;
             }
